@@ -1,0 +1,56 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using LiquiDAsteroids;
+using LiquiDAsteroids.Ventanas.Juego;
+
+namespace LiquiDAsteroids.Sprites.Disparos
+{
+    /// <summary>
+    /// Shot that moves up and to the left, mirroring the right diagonal shot.
+    /// </summary>
+    public class DisparoLateralIzquierda : Disparo
+    {
+        /// <summary>
+        /// −115.47 / 200 gives 30° left of vertical at about 231 pixels per second.
+        /// </summary>
+        private Vector2 velocidad = new Vector2(-115.47f, -200);
+        private Vector2 resolucionDisparo = new Vector2(14, 19);
+
+        public DisparoLateralIzquierda(VentanaJuego game)
+            : base(game, "Sprites/Disparos/DisparoIzquierda")
+        {
+
+        }
+
+        public override void Initialize()
+        {
+            // Starts 20 pixels left of and 30 pixels above the ship's centre.
+            posicion = new Vector2(game.GetNave().GetPosicion().X - 20, game.GetNave().GetPosicion().Y - 30);
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            // Scaled by elapsed seconds, so speed does not depend on frame rate.
+            posicion = posicion + velocidad * (float)gameTime.ElapsedGameTime.TotalSeconds;
+        }
+
+        public override bool FueraLimites()
+        {
+            bool limite = false;
+
+            // Leaves once it is past the top edge or has fully crossed the left edge.
+            if ((posicion.Y - resolucionDisparo.Y / 2 < 0) || (posicion.X + resolucionDisparo.X / 2 < 0))
+            {
+                limite = true;
+            }
+
+            return limite;
+
+        }
+    }
+}
