@@ -8,7 +8,7 @@ using Microsoft.Xna.Framework.Media;
 using LiquiDAsteroids.Ventanas.Juego;
 using Microsoft.Devices.Sensors;
 
-namespace LiquiDAsteroids
+namespace LiquiDAsteroids.Sprites.Disparos
 {
     /// <summary>
     /// Base class for shots. The constants are the weapon levels the HUD stores and

@@ -51,9 +51,10 @@ namespace LiquiDAsteroids
         /// </summary>
         protected override void Initialize()
         {
-            // The game opens on the menu. base.Initialize is not called here, so the framework's
-            // LoadContent is not reached through it.
+            // The game opens on the menu. base.Initialize applies the 480x800 back buffer; the
+            // game's own LoadContent, which it reaches, is empty.
             this.ReiniciarVentanaMenu();
+            base.Initialize();
         }
 
         /// <summary>
