@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
@@ -27,12 +28,21 @@ namespace LiquiDAsteroids.Tests
         public static bool Jugar(IEnumerable<int> guion)
         {
             LiquiDAsteroids.salir = false;
-            using (Juego = Program.CrearJuego())
+            try
             {
-                Guion pasos = new Guion(Juego, guion.GetEnumerator());
-                Juego.Components.Add(pasos);
-                Juego.Run();
-                return !pasos.Terminado;
+                using (Juego = Program.CrearJuego())
+                {
+                    Guion pasos = new Guion(Juego, guion.GetEnumerator());
+                    Juego.Components.Add(pasos);
+                    Juego.Run();
+                    return !pasos.Terminado;
+                }
+            }
+            finally
+            {
+                // MonoGame keeps the disposed game's GL context to delete it in the next game's loop,
+                // when its display is already closed, which brings the process down: let it go.
+                ((List<IntPtr>)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             }
         }
 
@@ -41,17 +51,19 @@ namespace LiquiDAsteroids.Tests
             private readonly IEnumerator<int> pasos;
             private int espera;
             private bool visible;
+            private int intentos;
             public bool Terminado;
 
             public Guion(Game game, IEnumerator<int> pasos) : base(game) { this.pasos = pasos; }
 
             public override void Update(GameTime gameTime)
             {
-                                // The script starts once the X server shows the window, so that clicks reach it.
+                // The script starts once the X server shows the window, so that clicks reach it.
                 if (!visible)
                 {
                     visible = Xdotool("search --onlyvisible --pid " + Environment.ProcessId) == 0;
                     espera = 2;
+                    if (++intentos == 300) throw new TimeoutException("The game's window never showed.");
                     return;
                 }
                 if (Terminado || --espera > 0) return;
@@ -100,8 +112,15 @@ namespace LiquiDAsteroids.Tests
             sprite.Initialize();
             sprite.LoadContent();
             Poner(sprite, "posicion", new Vector2(x, y));
-            Campo<List<T>>(Ventana, lista).Add(sprite);
+            Campo<IList>(Ventana, lista).Add(sprite);
             return sprite;
+        }
+
+        public static bool EnJuego(Sprite sprite)
+        {
+            foreach (string lista in new[] { "listaDisparos", "listaAsteroides", "listaMarcianos", "listaKitVida", "listaKitDisparo" })
+                if (Campo<IList>(Ventana, lista).Contains(sprite)) return true;
+            return false;
         }
 
         /// <summary>
@@ -144,23 +163,23 @@ namespace LiquiDAsteroids.Tests
 
         public static Color[] PintarTexto(string texto)
         {
-            SpriteBatch spriteBatch = new SpriteBatch(Juego.GraphicsDevice);
-            return Pintar(() =>
-            {
-                spriteBatch.Begin();
-                spriteBatch.DrawString(Juego.Content.Load<SpriteFont>("Sprites/HUD/HUDFont"), texto, Vector2.Zero, Color.White);
-                spriteBatch.End();
-            });
+            SpriteFont fuente = Juego.Content.Load<SpriteFont>("Sprites/HUD/HUDFont");
+            return PintarLote(lote => lote.DrawString(fuente, texto, Vector2.Zero, Color.White));
         }
 
         public static Color[] PintarHUD()
         {
-            SpriteBatch spriteBatch = new SpriteBatch(Juego.GraphicsDevice);
+            return PintarLote(lote => Campo<HUD>(Ventana, "hud").Draw(lote));
+        }
+
+        private static Color[] PintarLote(Action<SpriteBatch> dibujo)
+        {
+            SpriteBatch lote = new SpriteBatch(Juego.GraphicsDevice);
             return Pintar(() =>
             {
-                spriteBatch.Begin();
-                Campo<HUD>(Ventana, "hud").Draw(spriteBatch);
-                spriteBatch.End();
+                lote.Begin();
+                dibujo(lote);
+                lote.End();
             });
         }
     }
