@@ -22,6 +22,8 @@ namespace LiquiDAsteroids.Tests
 
         public static VentanaJuego Ventana { get { return LiquiDAsteroids.ventanaActual as VentanaJuego; } }
 
+        public static HUD Hud { get { return Campo<HUD>(Ventana, "hud"); } }
+
         /// <summary>
         /// True when the game closed itself before the script ended.
         /// </summary>
@@ -169,7 +171,7 @@ namespace LiquiDAsteroids.Tests
 
         public static Color[] PintarHUD()
         {
-            return PintarLote(lote => Campo<HUD>(Ventana, "hud").Draw(lote));
+            return PintarLote(lote => Hud.Draw(lote));
         }
 
         private static Color[] PintarLote(Action<SpriteBatch> dibujo)

@@ -84,7 +84,7 @@ namespace LiquiDAsteroids.Tests
             {
                 Partida.Juego.ReiniciarVentanaJuego();
                 VentanaJuego juego = Partida.Ventana;
-                HUD hud = Partida.Campo<HUD>(juego, "hud");
+                HUD hud = Partida.Hud;
                 var niveles = new[]
                 {
                     (nivel: Disparo.DISPARO_SIMPLE, maximo: 4, rafaga: new[] { typeof(DisparoCentral) }),

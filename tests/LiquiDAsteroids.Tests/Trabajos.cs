@@ -115,7 +115,7 @@ namespace LiquiDAsteroids.Tests
             {
                 Partida.Juego.ReiniciarVentanaJuego();
                 VentanaJuego juego = Partida.Ventana;
-                HUD hud = Partida.Campo<HUD>(juego, "hud");
+                HUD hud = Partida.Hud;
                 Asteroide roca = Partida.Colocar(new Asteroide(juego), 240, 400, "listaAsteroides");
                 DisparoCentral disparo = Partida.Colocar(new DisparoCentral(juego), 240, 440, "listaDisparos");
                 yield return 1;
@@ -136,7 +136,7 @@ namespace LiquiDAsteroids.Tests
             {
                 Partida.Juego.ReiniciarVentanaJuego();
                 VentanaJuego juego = Partida.Ventana;
-                HUD hud = Partida.Campo<HUD>(juego, "hud");
+                HUD hud = Partida.Hud;
                 Marciano marciano = Partida.Colocar(new Marciano(juego), 240, 400, "listaMarcianos");
                 DisparoCentral disparo = Partida.Colocar(new DisparoCentral(juego), 240, 380, "listaDisparos");
                 yield return 1;
@@ -156,7 +156,7 @@ namespace LiquiDAsteroids.Tests
             IEnumerable<int> Guion()
             {
                 Partida.Juego.ReiniciarVentanaJuego();
-                HUD hud = Partida.Campo<HUD>(Partida.Ventana, "hud");
+                HUD hud = Partida.Hud;
                 Partida.Poner(hud, "vida", 50);
                 KitVida kit = Partida.Colocar(new KitVida(Partida.Ventana), 240, 758, "listaKitVida");
                 yield return 1;
@@ -172,7 +172,7 @@ namespace LiquiDAsteroids.Tests
             IEnumerable<int> Guion()
             {
                 Partida.Juego.ReiniciarVentanaJuego();
-                HUD hud = Partida.Campo<HUD>(Partida.Ventana, "hud");
+                HUD hud = Partida.Hud;
                 KitDisparo kit = Partida.Colocar(new KitDisparo3(Partida.Ventana), 240, 758, "listaKitDisparo");
                 yield return 1;
                 Assert.Equal(Disparo.DISPARO_TRIPLE, hud.GetTipoDisparo());
@@ -188,7 +188,7 @@ namespace LiquiDAsteroids.Tests
             IEnumerable<int> Guion()
             {
                 Partida.Juego.ReiniciarVentanaJuego();
-                HUD hud = Partida.Campo<HUD>(Partida.Ventana, "hud");
+                HUD hud = Partida.Hud;
                 hud.SetTipoDisparo(Disparo.DISPARO_DOBLE);
                 hud.ReiniciarDisparos();
                 hud.DisparoAsteroide();
@@ -206,7 +206,7 @@ namespace LiquiDAsteroids.Tests
             {
                 Partida.Juego.ReiniciarVentanaJuego();
                 VentanaJuego primera = Partida.Ventana;
-                HUD hud = Partida.Campo<HUD>(primera, "hud");
+                HUD hud = Partida.Hud;
                 hud.DisparoMarciano();
                 Partida.Poner(hud, "vida", 15);
                 Partida.Colocar(new Asteroide(primera), 240, 740, "listaAsteroides");
@@ -215,8 +215,8 @@ namespace LiquiDAsteroids.Tests
                 Partida.Tocar(240, 340);
                 yield return 3;
                 Assert.NotSame(primera, Assert.IsType<VentanaJuego>(LiquiDAsteroids.ventanaActual));
-                Assert.Equal(100, Partida.Campo<int>(Partida.Campo<HUD>(Partida.Ventana, "hud"), "vida"));
-                Assert.Equal(0, Partida.Campo<int>(Partida.Campo<HUD>(Partida.Ventana, "hud"), "puntuacion"));
+                Assert.Equal(100, Partida.Campo<int>(Partida.Hud, "vida"));
+                Assert.Equal(0, Partida.Campo<int>(Partida.Hud, "puntuacion"));
             }
         }
 
