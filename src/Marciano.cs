@@ -66,7 +66,9 @@ namespace LiquiDAsteroids
                 {
                     if(disparo.GetPosicion().X == this.posicion.X)
                     {
-                        if (this.posicion.X <= this.game.GetResolucion().X)
+                        // A shot lined up with it: steps 30 px toward the middle of the screen, so
+                        // the whole sprite stays on screen.
+                        if (this.posicion.X <= this.game.GetResolucion().X / 2)
                             this.posicion.X += 30;
                         else
                             this.posicion.X -= 30;
