@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
+using LiquiDAsteroids.Sprites.Disparos;
 
 namespace LiquiDAsteroids
 {
@@ -91,7 +92,7 @@ namespace LiquiDAsteroids
             // Health starts at the maximum, score at 0, and the weapon at the basic type.
             this.vida = VIDA_MAXIMA;
             this.puntuacion = 0;
-            this.tipoDisparo = 1;
+            this.tipoDisparo = Disparo.DISPARO_SIMPLE;
         }
         /// <summary>
         /// Metodo para actualizar el HUD, cálculos, ... 
@@ -119,7 +120,7 @@ namespace LiquiDAsteroids
         {
             // The basic weapon shows no shot count. Other types append the remaining shots after a
             // dash.
-            if(tipoDisparo == 1)
+            if(tipoDisparo == Disparo.DISPARO_SIMPLE)
             {
                 spriteBatch.DrawString(this.fuente, "Vida: " + this.vida + "hp - Puntuacion: " + this.puntuacion + " ", Vector2.Zero, Color.White);
 
@@ -168,10 +169,10 @@ namespace LiquiDAsteroids
         public void KitVida()
         {
             this.vida += KIT_VIDA;
-            // Caps healing at 100. Example: 80 + 35 gives 100, not 115.
-            if(this.vida > 100)
+            // Caps healing at VIDA_MAXIMA. Example: 80 + 35 gives 100, not 115.
+            if(this.vida > VIDA_MAXIMA)
             {
-                this.vida = 100;
+                this.vida = VIDA_MAXIMA;
             }
         }
 
@@ -189,7 +190,7 @@ namespace LiquiDAsteroids
             // When the count reaches 0, the weapon falls back to type 1, the unlimited basic shot.
             if (disparosRestantes <= 0)
             {
-                tipoDisparo = 1;
+                tipoDisparo = Disparo.DISPARO_SIMPLE;
             }
         }
 

@@ -8,7 +8,7 @@ namespace LiquiDAsteroids
 
         public KitDisparo1(Ventanas.Juego.VentanaJuego game) : base(game, "Sprites/KitsDisparo/KitDisparo1")
         {
-            tipoDisparo = 1;
+            tipoDisparo = Sprites.Disparos.Disparo.DISPARO_SIMPLE;
         }
 
     }

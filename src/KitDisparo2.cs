@@ -7,7 +7,7 @@ namespace LiquiDAsteroids
     {
         public KitDisparo2(Ventanas.Juego.VentanaJuego game) : base(game, "Sprites/KitsDisparo/KitDisparo2")
         {
-            tipoDisparo = 2;
+            tipoDisparo = Sprites.Disparos.Disparo.DISPARO_DOBLE;
         }
     }
 }

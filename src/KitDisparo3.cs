@@ -8,7 +8,7 @@ namespace LiquiDAsteroids
 
         public KitDisparo3(Ventanas.Juego.VentanaJuego game) : base(game, "Sprites/KitsDisparo/KitDisparo3")
         {
-            tipoDisparo = 3;
+            tipoDisparo = Sprites.Disparos.Disparo.DISPARO_TRIPLE;
         }
 
     }

@@ -8,7 +8,7 @@ namespace LiquiDAsteroids
 
         public KitDisparo4(Ventanas.Juego.VentanaJuego game) : base(game, "Sprites/KitsDisparo/KitDisparo4")
         {
-            tipoDisparo = 4;
+            tipoDisparo = Sprites.Disparos.Disparo.DISPARO_ULTIMATE;
         }
 
     }
