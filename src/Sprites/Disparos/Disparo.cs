@@ -21,8 +21,8 @@ namespace LiquiDAsteroids.Sprites.Disparos
         public const int DISPARO_TRIPLE = 3;
         public const int DISPARO_ULTIMATE = 4; 
 
-        public Disparo(VentanaJuego game, string disparo)
-            : base(game, disparo) 
+        public Disparo(VentanaJuego game, string nombreTextura)
+            : base(game, nombreTextura) 
         {
             
         }
