@@ -37,10 +37,8 @@ namespace LiquiDAsteroids.Ventanas.Menu
         public override void Update(GameTime gameTime)
         {
 
-            GamePadState gPad1 = GamePad.GetState(PlayerIndex.One);
-            GamePadButtons buttons = gPad1.Buttons;
             // The phone's Back button closes the game from the menu.
-            if (buttons.Back == ButtonState.Pressed)
+            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
                 LiquiDAsteroids.salir = true;
 
             // Only taps are queued, so ReadGesture never returns other gesture types here.
